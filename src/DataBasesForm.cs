@@ -1,0 +1,403 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Data;
+using ZENLEREX.Win.Common;
+using ZENLEREX.Win.Frm;
+
+namespace ZENLEREX.Client.Manage
+{
+	public class DataBasesForm : System.Windows.Forms.Form
+	{
+		private ZENLEREX.Win.UserControl.MyInputText Password;
+		private ZENLEREX.Win.UserControl.MyInputText myInputText1;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label5;
+		private ZENLEREX.Win.UserControl.MyInputText DataBasesName;
+        private ZENLEREX.Win.UserControl.XPButton OkButton;
+        private ZENLEREX.Win.UserControl.XPButton CancelButton;
+		/// <summary>
+		/// 必需的设计器变量。
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+        bool _CreateCountingRoomOk = false;
+
+        #region ：属性
+        public bool CreateCountingRoomOk
+        {
+            get { return this._CreateCountingRoomOk; }
+            set { this._CreateCountingRoomOk = value; }
+        }
+		#endregion
+        public DataBasesForm()
+		{
+			//
+			// Windows 窗体设计器支持所必需的
+			//
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// 清理所有正在使用的资源。
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows 窗体设计器生成的代码
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DataBasesForm));
+            this.Password = new ZENLEREX.Win.UserControl.MyInputText();
+            this.myInputText1 = new ZENLEREX.Win.UserControl.MyInputText();
+            this.DataBasesName = new ZENLEREX.Win.UserControl.MyInputText();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.OkButton = new ZENLEREX.Win.UserControl.XPButton();
+            this.CancelButton = new ZENLEREX.Win.UserControl.XPButton();
+            this.SuspendLayout();
+            // 
+            // Password
+            // 
+            this.Password.BackColor = System.Drawing.Color.Transparent;
+            this.Password.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
+            this.Password.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.Password.ConsultCode = "";
+            this.Password.ConsultParameter = null;
+            this.Password.ConsultSql = "";
+            this.Password.CopyData = true;
+            this.Password.DataType = ZENLEREX.Win.Common.ValidityType.CharType;
+            this.Password.DecimalLength = 4;
+            this.Password.DefaultValue = "";
+            this.Password.ErrorMessageName = "帐套名称";
+            this.Password.ExpressionCode = "";
+            this.Password.FieldName = "CountingRoomName";
+            this.Password.HelpButton = false;
+            this.Password.HelpButtonEnabled = true;
+            this.Password.InputAllChar = false;
+            this.Password.IntLength = 7;
+            this.Password.LabelAlign = true;
+            this.Password.LabelText = "";
+            this.Password.Location = new System.Drawing.Point(88, 30);
+            this.Password.MaxLength = 32767;
+            this.Password.MaxLimit = 0;
+            this.Password.MaxValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.Password.MinLimit = 0;
+            this.Password.MinValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.Password.MoveFocus = "OkButton";
+            this.Password.Multiline = false;
+            this.Password.Name = "Password";
+            this.Password.NotAllowEmpty = true;
+            this.Password.OperationState = 0;
+            this.Password.PasswordChar = '\0';
+            this.Password.Positive = true;
+            this.Password.QueryConnectionType = ZENLEREX.Win.Common.ConnectionType.DefaultDBConnection;
+            this.Password.ReadOnly = false;
+            this.Password.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
+            this.Password.ReferenceFieldName = "";
+            this.Password.ReferenceMerge = false;
+            this.Password.Resume = true;
+            this.Password.ReturnData = true;
+            this.Password.ReturnNull = false;
+            this.Password.ShowDefaultValue = false;
+            this.Password.ShowValidityMessage = true;
+            this.Password.Size = new System.Drawing.Size(178, 20);
+            this.Password.StateAdd = false;
+            this.Password.StateUpdate = false;
+            this.Password.TabIndex = 2;
+            this.Password.TextBoxEnabled = true;
+            this.Password.TextBoxReadOnly = false;
+            this.Password.TextBoxText = "";
+            this.Password.ValidityCheckCode = "";
+            this.Password.ValidityCheckParameter = null;
+            this.Password.ValidityCheckSql = "";
+            this.Password.ValidityValue = "";
+            this.Password.ZeroClear = true;
+            // 
+            // myInputText1
+            // 
+            this.myInputText1.BackColor = System.Drawing.Color.Transparent;
+            this.myInputText1.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
+            this.myInputText1.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.myInputText1.ConsultCode = "";
+            this.myInputText1.ConsultParameter = null;
+            this.myInputText1.ConsultSql = "";
+            this.myInputText1.CopyData = true;
+            this.myInputText1.DataType = ZENLEREX.Win.Common.ValidityType.CharType;
+            this.myInputText1.DecimalLength = 4;
+            this.myInputText1.DefaultValue = "";
+            this.myInputText1.ErrorMessageName = "帐套编码";
+            this.myInputText1.ExpressionCode = "";
+            this.myInputText1.FieldName = "Number";
+            this.myInputText1.HelpButton = false;
+            this.myInputText1.HelpButtonEnabled = true;
+            this.myInputText1.InputAllChar = false;
+            this.myInputText1.IntLength = 7;
+            this.myInputText1.LabelAlign = true;
+            this.myInputText1.LabelText = "";
+            this.myInputText1.Location = new System.Drawing.Point(88, 6);
+            this.myInputText1.MaxLength = 32767;
+            this.myInputText1.MaxLimit = 0;
+            this.myInputText1.MaxValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.myInputText1.MinLimit = 0;
+            this.myInputText1.MinValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.myInputText1.MoveFocus = "Password";
+            this.myInputText1.Multiline = false;
+            this.myInputText1.Name = "myInputText1";
+            this.myInputText1.NotAllowEmpty = true;
+            this.myInputText1.OperationState = 0;
+            this.myInputText1.PasswordChar = '\0';
+            this.myInputText1.Positive = true;
+            this.myInputText1.QueryConnectionType = ZENLEREX.Win.Common.ConnectionType.DefaultDBConnection;
+            this.myInputText1.ReadOnly = false;
+            this.myInputText1.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
+            this.myInputText1.ReferenceFieldName = "";
+            this.myInputText1.ReferenceMerge = false;
+            this.myInputText1.Resume = true;
+            this.myInputText1.ReturnData = true;
+            this.myInputText1.ReturnNull = false;
+            this.myInputText1.ShowDefaultValue = false;
+            this.myInputText1.ShowValidityMessage = true;
+            this.myInputText1.Size = new System.Drawing.Size(178, 20);
+            this.myInputText1.StateAdd = false;
+            this.myInputText1.StateUpdate = false;
+            this.myInputText1.TabIndex = 0;
+            this.myInputText1.TextBoxEnabled = true;
+            this.myInputText1.TextBoxReadOnly = false;
+            this.myInputText1.TextBoxText = "";
+            this.myInputText1.ValidityCheckCode = "";
+            this.myInputText1.ValidityCheckParameter = null;
+            this.myInputText1.ValidityCheckSql = "";
+            this.myInputText1.ValidityValue = "";
+            this.myInputText1.ZeroClear = true;
+            // 
+            // DataBasesName
+            // 
+            this.DataBasesName.BackColor = System.Drawing.Color.Transparent;
+            this.DataBasesName.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
+            this.DataBasesName.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.DataBasesName.ConsultCode = "";
+            this.DataBasesName.ConsultParameter = null;
+            this.DataBasesName.ConsultSql = "";
+            this.DataBasesName.CopyData = true;
+            this.DataBasesName.DataType = ZENLEREX.Win.Common.ValidityType.CharType;
+            this.DataBasesName.DecimalLength = 4;
+            this.DataBasesName.DefaultValue = "";
+            this.DataBasesName.ErrorMessageName = "数据库名称";
+            this.DataBasesName.ExpressionCode = "";
+            this.DataBasesName.FieldName = "DatabaseName";
+            this.DataBasesName.HelpButton = false;
+            this.DataBasesName.HelpButtonEnabled = false;
+            this.DataBasesName.InputAllChar = false;
+            this.DataBasesName.IntLength = 7;
+            this.DataBasesName.LabelAlign = true;
+            this.DataBasesName.LabelText = "";
+            this.DataBasesName.Location = new System.Drawing.Point(88, 54);
+            this.DataBasesName.MaxLength = 32767;
+            this.DataBasesName.MaxLimit = 0;
+            this.DataBasesName.MaxValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.DataBasesName.MinLimit = 0;
+            this.DataBasesName.MinValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.DataBasesName.MoveFocus = "";
+            this.DataBasesName.Multiline = false;
+            this.DataBasesName.Name = "DataBasesName";
+            this.DataBasesName.NotAllowEmpty = true;
+            this.DataBasesName.OperationState = 0;
+            this.DataBasesName.PasswordChar = '\0';
+            this.DataBasesName.Positive = true;
+            this.DataBasesName.QueryConnectionType = ZENLEREX.Win.Common.ConnectionType.DefaultDBConnection;
+            this.DataBasesName.ReadOnly = true;
+            this.DataBasesName.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
+            this.DataBasesName.ReferenceFieldName = "";
+            this.DataBasesName.ReferenceMerge = false;
+            this.DataBasesName.Resume = true;
+            this.DataBasesName.ReturnData = true;
+            this.DataBasesName.ReturnNull = false;
+            this.DataBasesName.ShowDefaultValue = false;
+            this.DataBasesName.ShowValidityMessage = true;
+            this.DataBasesName.Size = new System.Drawing.Size(178, 20);
+            this.DataBasesName.StateAdd = false;
+            this.DataBasesName.StateUpdate = false;
+            this.DataBasesName.TabIndex = 3;
+            this.DataBasesName.TextBoxEnabled = true;
+            this.DataBasesName.TextBoxReadOnly = true;
+            this.DataBasesName.TextBoxText = "ZENLEREXDotNet";
+            this.DataBasesName.ValidityCheckCode = "";
+            this.DataBasesName.ValidityCheckParameter = null;
+            this.DataBasesName.ValidityCheckSql = "";
+            this.DataBasesName.ValidityValue = "";
+            this.DataBasesName.ZeroClear = true;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(8, 32);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(60, 17);
+            this.label1.TabIndex = 6;
+            this.label1.Text = "帐套名称:";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(8, 10);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(60, 17);
+            this.label2.TabIndex = 7;
+            this.label2.Text = "帐套编码:";
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(8, 58);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(72, 17);
+            this.label5.TabIndex = 10;
+            this.label5.Text = "数据库名称:";
+            // 
+            // OkButton
+            // 
+            this.OkButton.BtnShape = ZENLEREX.Win.UserControl.emunType.BtnShape.Rectangle;
+            this.OkButton.BtnStyle = ZENLEREX.Win.UserControl.emunType.XPStyle.Default;
+            this.OkButton.Location = new System.Drawing.Point(8, 82);
+            this.OkButton.Name = "OkButton";
+            this.OkButton.OperationState = 0;
+            this.OkButton.Size = new System.Drawing.Size(84, 22);
+            this.OkButton.StateAdd = false;
+            this.OkButton.StateBrowse = false;
+            this.OkButton.StateUpdate = false;
+            this.OkButton.TabIndex = 11;
+            this.OkButton.Text = "确定(&O)";
+            this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
+            // 
+            // CancelButton
+            // 
+            this.CancelButton.BtnShape = ZENLEREX.Win.UserControl.emunType.BtnShape.Rectangle;
+            this.CancelButton.BtnStyle = ZENLEREX.Win.UserControl.emunType.XPStyle.Default;
+            this.CancelButton.Location = new System.Drawing.Point(182, 82);
+            this.CancelButton.Name = "CancelButton";
+            this.CancelButton.OperationState = 0;
+            this.CancelButton.Size = new System.Drawing.Size(84, 22);
+            this.CancelButton.StateAdd = false;
+            this.CancelButton.StateBrowse = false;
+            this.CancelButton.StateUpdate = false;
+            this.CancelButton.TabIndex = 12;
+            this.CancelButton.Text = "取消(&C)";
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
+            // 
+            // DataBasesForm
+            // 
+            this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(236)))), ((int)(((byte)(243)))));
+            this.ClientSize = new System.Drawing.Size(273, 109);
+            this.Controls.Add(this.CancelButton);
+            this.Controls.Add(this.OkButton);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.DataBasesName);
+            this.Controls.Add(this.myInputText1);
+            this.Controls.Add(this.Password);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "DataBasesForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "帐套";
+            this.Load += new System.EventHandler(this.DataBasesForm_Load);
+            this.ResumeLayout(false);
+
+        }
+		#endregion
+
+		private void DataBasesForm_Load(object sender, System.EventArgs e)
+		{
+            string Year = System.DateTime.Now.Year.ToString();
+            string Month = System.DateTime.Now.Month.ToString();
+            string Day = System.DateTime.Now.Day.ToString();
+            string Hour = System.DateTime.Now.Hour.ToString();
+            string Minute = System.DateTime.Now.Minute.ToString();
+            string Second = System.DateTime.Now.Second.ToString();
+            // Date parts are not zero-padded, so different times can give the same name: month 1
+            // with day 12 and month 11 with day 2 both add "112". DateTime.Now is read six times,
+            // so the parts can fall on either side of a second boundary.
+            DataBasesName.TextBoxText = DataBasesName.TextBoxText + Year + Month + Day + Hour + Minute + Second;
+        }
+        private void CancelButton_Click(object sender, System.EventArgs e)
+        {
+           Close();
+        }
+        private void OkButton_Click(object sender, System.EventArgs e)
+        {
+            CommonProcess sCommonProcess = new CommonProcess();
+            // Stops here when the form's input checks fail.
+            if (!sCommonProcess.DataValidity(this))
+                return;
+
+            DataSet Ds = sCommonProcess.GetData(this, "CreateCountingRoom");
+            DataTable dt;
+            dt = Ds.Tables["CreateCountingRoom"];
+            // A DataTable can belong to only one DataSet, so it must leave Ds before it is added
+            // to DsNew.
+            Ds.Tables.Remove(dt);
+            DataSet DsNew = new AccessDataSet().CreatInDataSet("CreateCountingRoom");
+            DsNew.Tables.Add(dt);
+            DataSet DsResul;
+            if (StartApplication.sZENLEREXManageWebService.Execute(DsNew, out DsResul))
+            {
+                string messageBoxShowError = "帐套创建成功！";
+                MessageWindow.Show(messageBoxShowError, StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                // Set before Close so the caller can read the result after the dialog returns.
+                this.CreateCountingRoomOk = true; 
+                Close();
+            }
+            else
+            {
+                // The failure path expects the result to hold an "Exception" table with at least
+                // one row.
+                string messageBoxShowError = DsResul.Tables["Exception"].Rows[0]["Message"].ToString();
+                MessageWindow.Show(messageBoxShowError, StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+ 
+	}
+}
