@@ -80,7 +80,7 @@ namespace ZENLEREX.Client.Manage
             this.Password.ConsultParameter = null;
             this.Password.ConsultSql = "";
             this.Password.CopyData = true;
-            this.Password.DataType = ZENLEREX.Win.Common.ValidityType.CharType;
+            this.Password.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.Password.DecimalLength = 4;
             this.Password.DefaultValue = "";
             this.Password.ErrorMessageName = "帐套名称";
@@ -113,7 +113,7 @@ namespace ZENLEREX.Client.Manage
             this.Password.OperationState = 0;
             this.Password.PasswordChar = '\0';
             this.Password.Positive = true;
-            this.Password.QueryConnectionType = ZENLEREX.Win.Common.ConnectionType.DefaultDBConnection;
+            this.Password.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
             this.Password.ReadOnly = false;
             this.Password.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
             this.Password.ReferenceFieldName = "";
@@ -145,7 +145,7 @@ namespace ZENLEREX.Client.Manage
             this.myInputText1.ConsultParameter = null;
             this.myInputText1.ConsultSql = "";
             this.myInputText1.CopyData = true;
-            this.myInputText1.DataType = ZENLEREX.Win.Common.ValidityType.CharType;
+            this.myInputText1.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.myInputText1.DecimalLength = 4;
             this.myInputText1.DefaultValue = "";
             this.myInputText1.ErrorMessageName = "帐套编码";
@@ -178,7 +178,7 @@ namespace ZENLEREX.Client.Manage
             this.myInputText1.OperationState = 0;
             this.myInputText1.PasswordChar = '\0';
             this.myInputText1.Positive = true;
-            this.myInputText1.QueryConnectionType = ZENLEREX.Win.Common.ConnectionType.DefaultDBConnection;
+            this.myInputText1.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
             this.myInputText1.ReadOnly = false;
             this.myInputText1.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
             this.myInputText1.ReferenceFieldName = "";
@@ -210,7 +210,7 @@ namespace ZENLEREX.Client.Manage
             this.DataBasesName.ConsultParameter = null;
             this.DataBasesName.ConsultSql = "";
             this.DataBasesName.CopyData = true;
-            this.DataBasesName.DataType = ZENLEREX.Win.Common.ValidityType.CharType;
+            this.DataBasesName.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.DataBasesName.DecimalLength = 4;
             this.DataBasesName.DefaultValue = "";
             this.DataBasesName.ErrorMessageName = "数据库名称";
@@ -243,7 +243,7 @@ namespace ZENLEREX.Client.Manage
             this.DataBasesName.OperationState = 0;
             this.DataBasesName.PasswordChar = '\0';
             this.DataBasesName.Positive = true;
-            this.DataBasesName.QueryConnectionType = ZENLEREX.Win.Common.ConnectionType.DefaultDBConnection;
+            this.DataBasesName.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
             this.DataBasesName.ReadOnly = true;
             this.DataBasesName.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
             this.DataBasesName.ReferenceFieldName = "";

@@ -124,7 +124,7 @@ namespace ZENLEREX.Client.Manage
             this.BRServer.ConsultParameter = null;
             this.BRServer.ConsultSql = "";
             this.BRServer.CopyData = true;
-            this.BRServer.DataType = ZENLEREX.Win.Common.StaticVariable.enumDataType.varchar;
+            this.BRServer.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.BRServer.DecimalLength = 4;
             this.BRServer.DefaultValue = "";
             this.BRServer.ErrorMessageName = "";
@@ -154,7 +154,7 @@ namespace ZENLEREX.Client.Manage
             this.BRServer.Multiline = false;
             this.BRServer.Name = "BRServer";
             this.BRServer.NotAllowEmpty = false;
-            this.BRServer.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
+            this.BRServer.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
             this.BRServer.PasswordChar = '\0';
             this.BRServer.Positive = true;
             this.BRServer.QueryConnectionType = 0;
@@ -191,7 +191,7 @@ namespace ZENLEREX.Client.Manage
             this.Password.ConsultParameter = null;
             this.Password.ConsultSql = "";
             this.Password.CopyData = true;
-            this.Password.DataType = ZENLEREX.Win.Common.StaticVariable.enumDataType.varchar;
+            this.Password.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.Password.DecimalLength = 4;
             this.Password.DefaultValue = "";
             this.Password.ErrorMessageName = "";
@@ -221,7 +221,7 @@ namespace ZENLEREX.Client.Manage
             this.Password.Multiline = false;
             this.Password.Name = "Password";
             this.Password.NotAllowEmpty = false;
-            this.Password.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
+            this.Password.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
             this.Password.PasswordChar = '*';
             this.Password.Positive = true;
             this.Password.QueryConnectionType = 0;
@@ -257,7 +257,7 @@ namespace ZENLEREX.Client.Manage
             this.UserName.ConsultParameter = null;
             this.UserName.ConsultSql = "";
             this.UserName.CopyData = true;
-            this.UserName.DataType = ZENLEREX.Win.Common.StaticVariable.enumDataType.varchar;
+            this.UserName.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.UserName.DecimalLength = 4;
             this.UserName.DefaultValue = "";
             this.UserName.ErrorMessageName = "";
@@ -287,7 +287,7 @@ namespace ZENLEREX.Client.Manage
             this.UserName.Multiline = false;
             this.UserName.Name = "UserName";
             this.UserName.NotAllowEmpty = false;
-            this.UserName.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
+            this.UserName.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
             this.UserName.PasswordChar = '\0';
             this.UserName.Positive = true;
             this.UserName.QueryConnectionType = 0;
@@ -367,7 +367,7 @@ namespace ZENLEREX.Client.Manage
             this.ServerPassword.ConsultParameter = null;
             this.ServerPassword.ConsultSql = "";
             this.ServerPassword.CopyData = true;
-            this.ServerPassword.DataType = ZENLEREX.Win.Common.StaticVariable.enumDataType.varchar;
+            this.ServerPassword.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.ServerPassword.DecimalLength = 4;
             this.ServerPassword.DefaultValue = "";
             this.ServerPassword.ErrorMessageName = "";
@@ -397,7 +397,7 @@ namespace ZENLEREX.Client.Manage
             this.ServerPassword.Multiline = false;
             this.ServerPassword.Name = "ServerPassword";
             this.ServerPassword.NotAllowEmpty = false;
-            this.ServerPassword.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
+            this.ServerPassword.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
             this.ServerPassword.PasswordChar = '*';
             this.ServerPassword.Positive = true;
             this.ServerPassword.QueryConnectionType = 0;
@@ -433,7 +433,7 @@ namespace ZENLEREX.Client.Manage
             this.ServerUser.ConsultParameter = null;
             this.ServerUser.ConsultSql = "";
             this.ServerUser.CopyData = true;
-            this.ServerUser.DataType = ZENLEREX.Win.Common.StaticVariable.enumDataType.varchar;
+            this.ServerUser.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
             this.ServerUser.DecimalLength = 4;
             this.ServerUser.DefaultValue = "";
             this.ServerUser.ErrorMessageName = "";
@@ -463,7 +463,7 @@ namespace ZENLEREX.Client.Manage
             this.ServerUser.Multiline = false;
             this.ServerUser.Name = "ServerUser";
             this.ServerUser.NotAllowEmpty = false;
-            this.ServerUser.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
+            this.ServerUser.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
             this.ServerUser.PasswordChar = '\0';
             this.ServerUser.Positive = true;
             this.ServerUser.QueryConnectionType = 0;
@@ -538,6 +538,7 @@ namespace ZENLEREX.Client.Manage
             this.CancelButton.StateUpdate = false;
             this.CancelButton.TabIndex = 1;
             this.CancelButton.Text = "取消(&C)";
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             // 
             // HighLevelbutton
             // 
@@ -639,7 +640,7 @@ namespace ZENLEREX.Client.Manage
 
         private void HighLevelbutton_Click(object sender, System.EventArgs e)
         {
-            if (this.Height == 140)
+            if (this.Height < 320)
             {
                 this.Height = 320;
                 HighLevelbutton.Text = "恢复(&H)";

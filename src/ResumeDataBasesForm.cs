@@ -514,7 +514,7 @@ namespace ZENLEREX.Client.Manage
 			this.CancelButton.BtnStyle = ZENLEREX.Win.UserControl.emunType.XPStyle.Default;
 			this.CancelButton.Location = new System.Drawing.Point(182, 94);
 			this.CancelButton.Name = "CancelButton";
-			this.CancelButton.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
+			this.CancelButton.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
 			this.CancelButton.Size = new System.Drawing.Size(84, 22);
 			this.CancelButton.StateAdd = false;
 			this.CancelButton.StateBrowse = false;
@@ -529,7 +529,7 @@ namespace ZENLEREX.Client.Manage
 			this.OkButton.BtnStyle = ZENLEREX.Win.UserControl.emunType.XPStyle.Default;
 			this.OkButton.Location = new System.Drawing.Point(8, 94);
 			this.OkButton.Name = "OkButton";
-			this.OkButton.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
+			this.OkButton.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
 			this.OkButton.Size = new System.Drawing.Size(84, 22);
 			this.OkButton.StateAdd = false;
 			this.OkButton.StateBrowse = false;
@@ -546,7 +546,7 @@ namespace ZENLEREX.Client.Manage
 			this.FileHelpButton.ImageList = this.imageList1;
 			this.FileHelpButton.Location = new System.Drawing.Point(246, 4);
 			this.FileHelpButton.Name = "FileHelpButton";
-			this.FileHelpButton.OperationState = ZENLEREX.Win.UserControl.emunType.InputOperationState.Add;
+			this.FileHelpButton.OperationState = ZENLEREX.Win.Common.StaticVariable.enumView.View;
 			this.FileHelpButton.Size = new System.Drawing.Size(22, 20);
 			this.FileHelpButton.StateAdd = false;
 			this.FileHelpButton.StateBrowse = false;

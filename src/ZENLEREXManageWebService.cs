@@ -246,7 +246,7 @@ namespace ZENLEREX.Client.Manage {
 				methpara[0]=inDataSet;
 				
 
-				MethodInfo md = typeSimulatorWebService.GetMethod("Execute");
+				MethodInfo md = typeSimulatorWebService.GetMethod("Register");
 				string lRetrun = (string)md.Invoke(oSimulatorWebService, methpara);
 				outDataSet = ((System.Data.DataSet)(methpara[1]));
 				return lRetrun;

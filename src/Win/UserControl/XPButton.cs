@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace ZENLEREX.Win.UserControl
+{
+	/// <summary>
+	/// XP风格按钮
+	/// </summary>
+	public class XPButton : Button
+	{
+		// 设计器设置的属性
+		public emunType.BtnShape BtnShape { get; set; }
+		public emunType.XPStyle BtnStyle { get; set; }
+		public ZENLEREX.Win.Common.StaticVariable.enumView OperationState { get; set; }
+		public bool StateAdd { get; set; }
+		public bool StateBrowse { get; set; }
+		public bool StateUpdate { get; set; }
+	}
+}
