@@ -50,6 +50,7 @@ namespace ZENLEREX.Client.Manage.Tests
 				free.Stop();
 				StartHost();
 			}
+			seen.UnionWith(Application.OpenForms.Cast<Form>());
 			timer.Interval = 50;
 			timer.Tick += Tick;
 			timer.Start();
@@ -169,12 +170,26 @@ namespace ZENLEREX.Client.Manage.Tests
 			return dialog;
 		}
 
-		public static MainForm ShowMain()
+		public MainForm ShowMain()
 		{
 			MainForm main = new MainForm();
+			seen.Add(main);
+			Messages.Clear();
 			main.Show();
 			Application.DoEvents();
 			return main;
+		}
+
+		// fills the new account set dialog and presses OK
+		public static Action<Form> Create(string name, string number)
+		{
+			return form =>
+			{
+				Type(Get(form, "Password"), name);
+				Type(Get(form, "myInputText1"), number);
+				Click(form, "OkButton");
+				if (form.Visible) form.Close();
+			};
 		}
 
 		public static string[] Rows(MainForm main)

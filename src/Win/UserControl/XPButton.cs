@@ -15,5 +15,13 @@ namespace ZENLEREX.Win.UserControl
 		public bool StateAdd { get; set; }
 		public bool StateBrowse { get; set; }
 		public bool StateUpdate { get; set; }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			// 图像序号超出图像列表时不画图像
+			if (this.ImageList != null && this.ImageIndex >= this.ImageList.Images.Count)
+				this.ImageIndex = -1;
+			base.OnPaint(e);
+		}
 	}
 }
