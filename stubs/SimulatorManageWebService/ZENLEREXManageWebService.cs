@@ -90,13 +90,13 @@ namespace ZENLEREX.BR.SimulatorManageWebService
 		public bool Login(string sDataServerName, string sUserCode, string sUserPassword, out DataSet outDataSet)
 		{
 			this.bLogin = false;
-			if (ReadDataServers().Select("DataServerName='" + sDataServerName.Replace("'", "''") + "'").Length == 0)
+			if (Find(ReadDataServers(), "DataServerName", sDataServerName).Length == 0)
 				return Fail("NoDataServer", "不存在数据服务器\"" + sDataServerName + "\"的配置信息！", out outDataSet);
 			this.sDataServerName = sDataServerName;
 			this.sUserCode = sUserCode;
 			if (!File.Exists(SystemFile(sDataServerName)))
 				return Fail("NotZenlerexErpNetSys", "数据服务器\"" + sDataServerName + "\"上没有系统数据库，是否创建？", out outDataSet);
-			DataRow[] drUser = ReadSystem(sDataServerName).Tables["System_User"].Select("UserCode='" + sUserCode.Replace("'", "''") + "'");
+			DataRow[] drUser = Find(ReadSystem(sDataServerName).Tables["System_User"], "UserCode", sUserCode);
 			if (drUser.Length == 0 || drUser[0]["Password"].ToString() != sUserPassword)
 				return Fail("PassWordError", "用户名或密码错误！", out outDataSet);
 			this.bLogin = true;
