@@ -78,7 +78,6 @@ namespace ZENLEREX.Client.Manage
             // 
             // DataServer
             // 
-            this.DataServer.ItemHeight = 12;
             this.DataServer.Location = new System.Drawing.Point(102, 52);
             this.DataServer.Name = "DataServer";
             this.DataServer.Size = new System.Drawing.Size(148, 20);

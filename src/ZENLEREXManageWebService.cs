@@ -197,12 +197,14 @@ namespace ZENLEREX.Client.Manage {
 						// in soutDataSet and bReturnValue.
 						StaticVariable.sinDataSet = inDataSet;
 						newForm.ShowDialog();
+						StaticVariable.sinDataSet = null;
 
 						// 如果重新登陆成功，重新执行一遍
 						if( StaticVariable.soutDataSet != null )
 						{
 							outDataSet = StaticVariable.soutDataSet;
-							StaticVariable.sinDataSet.Dispose();
+							StaticVariable.soutDataSet = null;
+							inDataSet.Dispose();
 							return StaticVariable.bReturnValue;
 						}
 					}

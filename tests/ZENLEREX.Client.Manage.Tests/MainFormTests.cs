@@ -236,6 +236,13 @@ namespace ZENLEREX.Client.Manage.Tests
 				StatusBarPanel connect = (StatusBarPanel)UI.Get(main, "ConnectStatusBarPanel");
 				Assert.Equal("完毕", connect.Text);
 				Assert.NotNull(connect.Icon);
+				// the request is not run again at a later login
+				List(main).Items[0].Selected = true;
+				ui.Answers.Enqueue(DialogResult.OK);
+				UI.Click(main, "ButtonDel");
+				ui.Dialogs.Enqueue(ui.LoginAction(""));
+				UI.Click(main, "mLogout");
+				Assert.Empty(UI.Rows(main));
 			}
 		}
 	}
