@@ -351,15 +351,15 @@ namespace ZENLEREX.Client.Manage
 
 		private void DataBasesForm_Load(object sender, System.EventArgs e)
 		{
-            string Year = System.DateTime.Now.Year.ToString();
-            string Month = System.DateTime.Now.Month.ToString();
-            string Day = System.DateTime.Now.Day.ToString();
-            string Hour = System.DateTime.Now.Hour.ToString();
-            string Minute = System.DateTime.Now.Minute.ToString();
-            string Second = System.DateTime.Now.Second.ToString();
-            // Date parts are not zero-padded, so different times can give the same name: month 1
-            // with day 12 and month 11 with day 2 both add "112". DateTime.Now is read six times,
-            // so the parts can fall on either side of a second boundary.
+            System.DateTime Now = System.DateTime.Now;
+            string Year = Now.Year.ToString();
+            string Month = Now.Month.ToString("00");
+            string Day = Now.Day.ToString("00");
+            string Hour = Now.Hour.ToString("00");
+            string Minute = Now.Minute.ToString("00");
+            string Second = Now.Second.ToString("00");
+            // The parts are zero-padded and read from one DateTime.Now, so each second gives its
+            // own name: month 1 with day 12 adds "0112" and month 11 with day 2 adds "1102".
             DataBasesName.TextBoxText = DataBasesName.TextBoxText + Year + Month + Day + Hour + Minute + Second;
         }
         private void CancelButton_Click(object sender, System.EventArgs e)

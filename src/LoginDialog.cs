@@ -834,6 +834,11 @@ namespace ZENLEREX.Client.Manage
                     dt = oDataSet.Tables[0].Copy();
                     oDataSet.Clear();
                 }
+                else
+                {
+                    MessageWindow.Show(oDataSet.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 bool find = false;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {

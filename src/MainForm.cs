@@ -517,6 +517,7 @@ namespace ZENLEREX.Client.Manage
 				{
 					SelectDataBaseInfo();
 				}
+				zForm.Dispose();
 			}
 			else if(e.Button.Equals(this.ButtonDel))
 			{
@@ -540,6 +541,7 @@ namespace ZENLEREX.Client.Manage
 				{
 					SelectDataBaseInfo();
 				}
+				rForm.Dispose();
 			}
 			else if(e.Button.Equals(this.ButtonExit))
 			{
@@ -624,6 +626,7 @@ namespace ZENLEREX.Client.Manage
 				{
 					SelectDataBaseInfo();
 				}
+				bForm.Dispose();
 			}
 		}
 		// 
@@ -660,6 +663,7 @@ namespace ZENLEREX.Client.Manage
 					// 2024-03-05, and is not refreshed afterwards.
 					this.DateBarPanel.Text = "操作日期:"+DateTime.Now.Date.ToString("yyyy-MM-dd");
 				}
+				rLoginDialog.Dispose();
 			}
 			else if (sender.Equals(this.mExit))
 			{
@@ -676,6 +680,7 @@ namespace ZENLEREX.Client.Manage
 				{
 					SelectDataBaseInfo();
 				}
+				zForm.Dispose();
 			}
 			else if(sender.Equals(this.mDel))
 			{
@@ -697,6 +702,7 @@ namespace ZENLEREX.Client.Manage
 				{
 					SelectDataBaseInfo();
 				}
+				rForm.Dispose();
 			}
 			else if(sender.Equals(this.mAbout))
 			{

@@ -606,15 +606,16 @@ namespace ZENLEREX.Client.Manage
 		/// </summary>
 		private void DataBasesForm_Load(object sender, System.EventArgs e)
 		{
-			string year = System.DateTime.Now.Year.ToString();
-			string month = System.DateTime.Now.Month.ToString();
-			string day =  System.DateTime.Now.Day.ToString();			
-			string hour = System.DateTime.Now.Hour.ToString();
-			string minute = System.DateTime.Now.Minute.ToString();
-			string second = System.DateTime.Now.Second.ToString();
-			// Appends a timestamp to the designer text "ZENLEREXDotNet". The parts are not
-			// zero-padded, so the name's length varies: month 3 adds "3" and month 11 adds "11".
-			// Load runs once per form instance, so the suffix is added once.
+			System.DateTime now = System.DateTime.Now;
+			string year = now.Year.ToString();
+			string month = now.Month.ToString("00");
+			string day =  now.Day.ToString("00");			
+			string hour = now.Hour.ToString("00");
+			string minute = now.Minute.ToString("00");
+			string second = now.Second.ToString("00");
+			// Appends a timestamp to the designer text "ZENLEREXDotNet". The parts are
+			// zero-padded and read from one DateTime.Now, so month 3 adds "03" and month 11 adds
+			// "11". Load runs once per form instance, so the suffix is added once.
 			DataBasesName.TextBoxText = DataBasesName.TextBoxText + year + month + day + hour + minute + second;			
 
 			return;
@@ -692,6 +693,7 @@ namespace ZENLEREX.Client.Manage
 				// and name "a.bak" give "D:\Bak\a.bak".
 				File.TextBoxText = backupDataBasesInfoForm.BakPath.Trim() + "\\"+backupDataBasesInfoForm.BakName.Trim();
 			}
+			backupDataBasesInfoForm.Dispose();
 
 			return;
 		}

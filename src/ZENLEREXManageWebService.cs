@@ -154,16 +154,22 @@ namespace ZENLEREX.Client.Manage {
 			if( ZENLEREXWebService.ConnectType!=1)
 			{
 				// BeginConnect and EenConnect are raised only on the SOAP path, never for the
-				// simulator. If Invoke throws, EenConnect is not raised.
+				// simulator. EenConnect is raised also when Invoke throws.
 				if(BeginConnect != null)
 					BeginConnect(this, null);
                 
-				object[] results = this.Invoke("Execute", new object[] {
-				inDataSet});
-				outDataSet = ((System.Data.DataSet)(results[1]));
-
-				if(EenConnect != null)
-					EenConnect(this, null);
+				object[] results;
+				try
+				{
+					results = this.Invoke("Execute", new object[] {
+					inDataSet});
+					outDataSet = ((System.Data.DataSet)(results[1]));
+				}
+				finally
+				{
+					if(EenConnect != null)
+						EenConnect(this, null);
+				}
 
 				// A false result is expected to come with an Exception table that has at least one
 				// row. Code "overtime" means the session expired and a new login is needed.
@@ -263,19 +269,25 @@ namespace ZENLEREX.Client.Manage {
 				if(BeginConnect != null)
 					BeginConnect(this, null);
 
-				object[] results = this.Invoke("GetIISPhysiPath", new object[0]);
-
-				if(EenConnect != null)
-					EenConnect(this, null);
+				object[] results;
+				try
+				{
+					results = this.Invoke("GetIISPhysiPath", new object[0]);
+				}
+				finally
+				{
+					if(EenConnect != null)
+						EenConnect(this, null);
+				}
 
 				// This call has no out parameters, so the returned DataSet is at index 0.
 				return ((System.Data.DataSet)(results[0]));
 			}
 			else
 			{
-				object[] methpara = new object[1];
+				object[] methpara = new object[0];
 
-				MethodInfo md = typeSimulatorWebService.GetMethod("Execute");
+				MethodInfo md = typeSimulatorWebService.GetMethod("GetIISPhysiPath");
 				System.Data.DataSet dsRetrun = (System.Data.DataSet)md.Invoke(oSimulatorWebService, methpara);
 				return dsRetrun;
 			} 
