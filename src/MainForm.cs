@@ -414,7 +414,7 @@ namespace ZENLEREX.Client.Manage
 			StartApplication.sZENLEREXManageWebService.BeginConnect += new System.EventHandler(this.BeginConnect);
 			// These handlers swap the status panel text and icon while a service call is running.
 			// They are attached once per load and never detached.
-			StartApplication.sZENLEREXManageWebService.EenConnect += new System.EventHandler(this.EenConnect);
+			StartApplication.sZENLEREXManageWebService.EndConnect += new System.EventHandler(this.EndConnect);
 			//
 			this.SelectDataBaseInfo();
 			//
@@ -434,7 +434,7 @@ namespace ZENLEREX.Client.Manage
 			ConnectStatusBarPanel.Icon = ZENLEREX.Win.Common.CommonFunction.LoadIcon(this.GetType(), "ZENLEREX.Client.Manage.res.link2.ico");
 		}
 		// 
-		private void EenConnect(object sender, System.EventArgs e)
+		private void EndConnect(object sender, System.EventArgs e)
 		{
 			ConnectStatusBarPanel.Text = "完毕";
 			//

@@ -33,7 +33,7 @@ namespace ZENLEREX.Client.Manage {
         /// <remarks/>
 		[Category("新增"),
 		Description("结束连接")]
-		public event System.EventHandler EenConnect;
+		public event System.EventHandler EndConnect;
         /// <remarks/>
         public ZENLEREXManageWebService(string sServer) {
 			// ConnectType 1 selects the local simulator, which is loaded by reflection from the
@@ -153,8 +153,8 @@ namespace ZENLEREX.Client.Manage {
         public bool Execute(System.Data.DataSet inDataSet, out System.Data.DataSet outDataSet) {
 			if( ZENLEREXWebService.ConnectType!=1)
 			{
-				// BeginConnect and EenConnect are raised only on the SOAP path, never for the
-				// simulator. EenConnect is raised also when Invoke throws.
+				// BeginConnect and EndConnect are raised only on the SOAP path, never for the
+				// simulator. EndConnect is raised also when Invoke throws.
 				if(BeginConnect != null)
 					BeginConnect(this, null);
                 
@@ -167,8 +167,8 @@ namespace ZENLEREX.Client.Manage {
 				}
 				finally
 				{
-					if(EenConnect != null)
-						EenConnect(this, null);
+					if(EndConnect != null)
+						EndConnect(this, null);
 				}
 
 				// A false result is expected to come with an Exception table that has at least one
@@ -243,8 +243,8 @@ namespace ZENLEREX.Client.Manage {
 				object[] results = this.Invoke("Register", new object[] {inDataSet});
 				outDataSet = ((System.Data.DataSet)(results[1]));
 
-				if(EenConnect != null)
-					EenConnect(this, null);
+				if(EndConnect != null)
+					EndConnect(this, null);
 
 				return ((string)(results[0]));
 			}
@@ -276,8 +276,8 @@ namespace ZENLEREX.Client.Manage {
 				}
 				finally
 				{
-					if(EenConnect != null)
-						EenConnect(this, null);
+					if(EndConnect != null)
+						EndConnect(this, null);
 				}
 
 				// This call has no out parameters, so the returned DataSet is at index 0.
