@@ -76,9 +76,9 @@ namespace ZENLEREX.Client.Manage {
 				object[] methpara = new object[1];
 
 				MethodInfo md = typeSimulatorWebService.GetMethod("GetDataServer");
-				bool lRetrun = (bool)md.Invoke(oSimulatorWebService, methpara);
+				bool lReturn = (bool)md.Invoke(oSimulatorWebService, methpara);
 				outDataSet = ((System.Data.DataSet)(methpara[0]));
-				return lRetrun;
+				return lReturn;
 			} 
         }
         /// <remarks/>
@@ -97,9 +97,9 @@ namespace ZENLEREX.Client.Manage {
 				methpara[0]=inDataSet;
 
 				MethodInfo md = typeSimulatorWebService.GetMethod("SetDataServer");
-				bool lRetrun = (bool)md.Invoke(oSimulatorWebService, methpara);
+				bool lReturn = (bool)md.Invoke(oSimulatorWebService, methpara);
 				outDataSet = ((System.Data.DataSet)(methpara[1]));
-				return lRetrun;
+				return lReturn;
 			} 
         }
         /// <remarks/>
@@ -123,9 +123,9 @@ namespace ZENLEREX.Client.Manage {
 				methpara[2]=sUserPassword;
 
 				MethodInfo md = typeSimulatorWebService.GetMethod("Login");
-				bool lRetrun = (bool)md.Invoke(oSimulatorWebService, methpara);
+				bool lReturn = (bool)md.Invoke(oSimulatorWebService, methpara);
 				outDataSet = ((System.Data.DataSet)(methpara[3]));
-				return lRetrun;
+				return lReturn;
 			} 
         }
 
@@ -143,9 +143,9 @@ namespace ZENLEREX.Client.Manage {
 				object[] methpara = new object[1];
 
 				MethodInfo md = typeSimulatorWebService.GetMethod("CreateSysDataBase");
-				bool lRetrun = (bool)md.Invoke(oSimulatorWebService, methpara);
+				bool lReturn = (bool)md.Invoke(oSimulatorWebService, methpara);
 				outDataSet = ((System.Data.DataSet)(methpara[0]));
-				return lRetrun;
+				return lReturn;
 			} 
         }
         /// <remarks/>
@@ -191,12 +191,11 @@ namespace ZENLEREX.Client.Manage {
 
 
 						myType = myAssembly.GetType("ZENLEREX.Client.Manage.LoginDialog", true, true);
-						Object myInstance = (Object)Activator.CreateInstance(myType);
 
 						StaticVariable.LoginApplicationExit = false; //全局指定登陆时，登陆中未退出程序，如果不指定则退出程序
 						
 						// 登陆
-						Form newForm = (Form)myInstance;
+						Form newForm = (Form)Activator.CreateInstance(myType);
 
 						// The pending request is handed to the login dialog through
 						// StaticVariable. After a successful login, the dialog's result comes back
@@ -226,9 +225,9 @@ namespace ZENLEREX.Client.Manage {
 				methpara[0]=inDataSet;
 
 				MethodInfo md = typeSimulatorWebService.GetMethod("Execute");
-				bool lRetrun = (bool)md.Invoke(oSimulatorWebService, methpara);
+				bool lReturn = (bool)md.Invoke(oSimulatorWebService, methpara);
 				outDataSet = ((System.Data.DataSet)(methpara[1]));
-				return lRetrun;
+				return lReturn;
 			} 
         }
 
@@ -288,8 +287,8 @@ namespace ZENLEREX.Client.Manage {
 				object[] methpara = new object[0];
 
 				MethodInfo md = typeSimulatorWebService.GetMethod("GetIISPhysiPath");
-				System.Data.DataSet dsRetrun = (System.Data.DataSet)md.Invoke(oSimulatorWebService, methpara);
-				return dsRetrun;
+				System.Data.DataSet dsReturn = (System.Data.DataSet)md.Invoke(oSimulatorWebService, methpara);
+				return dsReturn;
 			} 
         }
 
