@@ -9,8 +9,8 @@ namespace ZENLEREX.Client.Manage
 {
 	public class DataBasesForm : System.Windows.Forms.Form
 	{
-		private ZENLEREX.Win.UserControl.MyInputText Password;
-		private ZENLEREX.Win.UserControl.MyInputText myInputText1;
+		private ZENLEREX.Win.UserControl.MyInputText CountingRoomName;
+		private ZENLEREX.Win.UserControl.MyInputText Number;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label5;
@@ -61,8 +61,8 @@ namespace ZENLEREX.Client.Manage
 		private void InitializeComponent()
 		{
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DataBasesForm));
-            this.Password = new ZENLEREX.Win.UserControl.MyInputText();
-            this.myInputText1 = new ZENLEREX.Win.UserControl.MyInputText();
+            this.CountingRoomName = new ZENLEREX.Win.UserControl.MyInputText();
+            this.Number = new ZENLEREX.Win.UserControl.MyInputText();
             this.DataBasesName = new ZENLEREX.Win.UserControl.MyInputText();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -71,135 +71,135 @@ namespace ZENLEREX.Client.Manage
             this.CancelButton = new ZENLEREX.Win.UserControl.XPButton();
             this.SuspendLayout();
             // 
-            // Password
+            // CountingRoomName
             // 
-            this.Password.BackColor = System.Drawing.Color.Transparent;
-            this.Password.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
-            this.Password.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
-            this.Password.ConsultCode = "";
-            this.Password.ConsultParameter = null;
-            this.Password.ConsultSql = "";
-            this.Password.CopyData = true;
-            this.Password.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
-            this.Password.DecimalLength = 4;
-            this.Password.DefaultValue = "";
-            this.Password.ErrorMessageName = "帐套名称";
-            this.Password.ExpressionCode = "";
-            this.Password.FieldName = "CountingRoomName";
-            this.Password.HelpButton = false;
-            this.Password.HelpButtonEnabled = true;
-            this.Password.InputAllChar = false;
-            this.Password.IntLength = 7;
-            this.Password.LabelAlign = true;
-            this.Password.LabelText = "";
-            this.Password.Location = new System.Drawing.Point(88, 30);
-            this.Password.MaxLength = 32767;
-            this.Password.MaxLimit = 0;
-            this.Password.MaxValue = new decimal(new int[] {
+            this.CountingRoomName.BackColor = System.Drawing.Color.Transparent;
+            this.CountingRoomName.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
+            this.CountingRoomName.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.CountingRoomName.ConsultCode = "";
+            this.CountingRoomName.ConsultParameter = null;
+            this.CountingRoomName.ConsultSql = "";
+            this.CountingRoomName.CopyData = true;
+            this.CountingRoomName.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
+            this.CountingRoomName.DecimalLength = 4;
+            this.CountingRoomName.DefaultValue = "";
+            this.CountingRoomName.ErrorMessageName = "帐套名称";
+            this.CountingRoomName.ExpressionCode = "";
+            this.CountingRoomName.FieldName = "CountingRoomName";
+            this.CountingRoomName.HelpButton = false;
+            this.CountingRoomName.HelpButtonEnabled = true;
+            this.CountingRoomName.InputAllChar = false;
+            this.CountingRoomName.IntLength = 7;
+            this.CountingRoomName.LabelAlign = true;
+            this.CountingRoomName.LabelText = "";
+            this.CountingRoomName.Location = new System.Drawing.Point(88, 30);
+            this.CountingRoomName.MaxLength = 32767;
+            this.CountingRoomName.MaxLimit = 0;
+            this.CountingRoomName.MaxValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.Password.MinLimit = 0;
-            this.Password.MinValue = new decimal(new int[] {
+            this.CountingRoomName.MinLimit = 0;
+            this.CountingRoomName.MinValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.Password.MoveFocus = "OkButton";
-            this.Password.Multiline = false;
-            this.Password.Name = "Password";
-            this.Password.NotAllowEmpty = true;
-            this.Password.OperationState = 0;
-            this.Password.PasswordChar = '\0';
-            this.Password.Positive = true;
-            this.Password.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
-            this.Password.ReadOnly = false;
-            this.Password.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
-            this.Password.ReferenceFieldName = "";
-            this.Password.ReferenceMerge = false;
-            this.Password.Resume = true;
-            this.Password.ReturnData = true;
-            this.Password.ReturnNull = false;
-            this.Password.ShowDefaultValue = false;
-            this.Password.ShowValidityMessage = true;
-            this.Password.Size = new System.Drawing.Size(178, 20);
-            this.Password.StateAdd = false;
-            this.Password.StateUpdate = false;
-            this.Password.TabIndex = 2;
-            this.Password.TextBoxEnabled = true;
-            this.Password.TextBoxReadOnly = false;
-            this.Password.TextBoxText = "";
-            this.Password.ValidityCheckCode = "";
-            this.Password.ValidityCheckParameter = null;
-            this.Password.ValidityCheckSql = "";
-            this.Password.ValidityValue = "";
-            this.Password.ZeroClear = true;
+            this.CountingRoomName.MoveFocus = "OkButton";
+            this.CountingRoomName.Multiline = false;
+            this.CountingRoomName.Name = "CountingRoomName";
+            this.CountingRoomName.NotAllowEmpty = true;
+            this.CountingRoomName.OperationState = 0;
+            this.CountingRoomName.PasswordChar = '\0';
+            this.CountingRoomName.Positive = true;
+            this.CountingRoomName.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
+            this.CountingRoomName.ReadOnly = false;
+            this.CountingRoomName.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
+            this.CountingRoomName.ReferenceFieldName = "";
+            this.CountingRoomName.ReferenceMerge = false;
+            this.CountingRoomName.Resume = true;
+            this.CountingRoomName.ReturnData = true;
+            this.CountingRoomName.ReturnNull = false;
+            this.CountingRoomName.ShowDefaultValue = false;
+            this.CountingRoomName.ShowValidityMessage = true;
+            this.CountingRoomName.Size = new System.Drawing.Size(178, 20);
+            this.CountingRoomName.StateAdd = false;
+            this.CountingRoomName.StateUpdate = false;
+            this.CountingRoomName.TabIndex = 2;
+            this.CountingRoomName.TextBoxEnabled = true;
+            this.CountingRoomName.TextBoxReadOnly = false;
+            this.CountingRoomName.TextBoxText = "";
+            this.CountingRoomName.ValidityCheckCode = "";
+            this.CountingRoomName.ValidityCheckParameter = null;
+            this.CountingRoomName.ValidityCheckSql = "";
+            this.CountingRoomName.ValidityValue = "";
+            this.CountingRoomName.ZeroClear = true;
             // 
-            // myInputText1
+            // Number
             // 
-            this.myInputText1.BackColor = System.Drawing.Color.Transparent;
-            this.myInputText1.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
-            this.myInputText1.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
-            this.myInputText1.ConsultCode = "";
-            this.myInputText1.ConsultParameter = null;
-            this.myInputText1.ConsultSql = "";
-            this.myInputText1.CopyData = true;
-            this.myInputText1.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
-            this.myInputText1.DecimalLength = 4;
-            this.myInputText1.DefaultValue = "";
-            this.myInputText1.ErrorMessageName = "帐套编码";
-            this.myInputText1.ExpressionCode = "";
-            this.myInputText1.FieldName = "Number";
-            this.myInputText1.HelpButton = false;
-            this.myInputText1.HelpButtonEnabled = true;
-            this.myInputText1.InputAllChar = false;
-            this.myInputText1.IntLength = 7;
-            this.myInputText1.LabelAlign = true;
-            this.myInputText1.LabelText = "";
-            this.myInputText1.Location = new System.Drawing.Point(88, 6);
-            this.myInputText1.MaxLength = 32767;
-            this.myInputText1.MaxLimit = 0;
-            this.myInputText1.MaxValue = new decimal(new int[] {
+            this.Number.BackColor = System.Drawing.Color.Transparent;
+            this.Number.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(145)))), ((int)(((byte)(175)))));
+            this.Number.BorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.Number.ConsultCode = "";
+            this.Number.ConsultParameter = null;
+            this.Number.ConsultSql = "";
+            this.Number.CopyData = true;
+            this.Number.DataType = ZENLEREX.Win.UserControl.emunType.TextDataType.String;
+            this.Number.DecimalLength = 4;
+            this.Number.DefaultValue = "";
+            this.Number.ErrorMessageName = "帐套编码";
+            this.Number.ExpressionCode = "";
+            this.Number.FieldName = "Number";
+            this.Number.HelpButton = false;
+            this.Number.HelpButtonEnabled = true;
+            this.Number.InputAllChar = false;
+            this.Number.IntLength = 7;
+            this.Number.LabelAlign = true;
+            this.Number.LabelText = "";
+            this.Number.Location = new System.Drawing.Point(88, 6);
+            this.Number.MaxLength = 32767;
+            this.Number.MaxLimit = 0;
+            this.Number.MaxValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.myInputText1.MinLimit = 0;
-            this.myInputText1.MinValue = new decimal(new int[] {
+            this.Number.MinLimit = 0;
+            this.Number.MinValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.myInputText1.MoveFocus = "Password";
-            this.myInputText1.Multiline = false;
-            this.myInputText1.Name = "myInputText1";
-            this.myInputText1.NotAllowEmpty = true;
-            this.myInputText1.OperationState = 0;
-            this.myInputText1.PasswordChar = '\0';
-            this.myInputText1.Positive = true;
-            this.myInputText1.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
-            this.myInputText1.ReadOnly = false;
-            this.myInputText1.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
-            this.myInputText1.ReferenceFieldName = "";
-            this.myInputText1.ReferenceMerge = false;
-            this.myInputText1.Resume = true;
-            this.myInputText1.ReturnData = true;
-            this.myInputText1.ReturnNull = false;
-            this.myInputText1.ShowDefaultValue = false;
-            this.myInputText1.ShowValidityMessage = true;
-            this.myInputText1.Size = new System.Drawing.Size(178, 20);
-            this.myInputText1.StateAdd = false;
-            this.myInputText1.StateUpdate = false;
-            this.myInputText1.TabIndex = 0;
-            this.myInputText1.TextBoxEnabled = true;
-            this.myInputText1.TextBoxReadOnly = false;
-            this.myInputText1.TextBoxText = "";
-            this.myInputText1.ValidityCheckCode = "";
-            this.myInputText1.ValidityCheckParameter = null;
-            this.myInputText1.ValidityCheckSql = "";
-            this.myInputText1.ValidityValue = "";
-            this.myInputText1.ZeroClear = true;
+            this.Number.MoveFocus = "CountingRoomName";
+            this.Number.Multiline = false;
+            this.Number.Name = "Number";
+            this.Number.NotAllowEmpty = true;
+            this.Number.OperationState = 0;
+            this.Number.PasswordChar = '\0';
+            this.Number.Positive = true;
+            this.Number.QueryConnectionType = ZENLEREX.Win.Common.emunType.QueryConnection.BR;
+            this.Number.ReadOnly = false;
+            this.Number.ReadOnlyBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(227)))), ((int)(((byte)(239)))));
+            this.Number.ReferenceFieldName = "";
+            this.Number.ReferenceMerge = false;
+            this.Number.Resume = true;
+            this.Number.ReturnData = true;
+            this.Number.ReturnNull = false;
+            this.Number.ShowDefaultValue = false;
+            this.Number.ShowValidityMessage = true;
+            this.Number.Size = new System.Drawing.Size(178, 20);
+            this.Number.StateAdd = false;
+            this.Number.StateUpdate = false;
+            this.Number.TabIndex = 0;
+            this.Number.TextBoxEnabled = true;
+            this.Number.TextBoxReadOnly = false;
+            this.Number.TextBoxText = "";
+            this.Number.ValidityCheckCode = "";
+            this.Number.ValidityCheckParameter = null;
+            this.Number.ValidityCheckSql = "";
+            this.Number.ValidityValue = "";
+            this.Number.ZeroClear = true;
             // 
             // DataBasesName
             // 
@@ -334,8 +334,8 @@ namespace ZENLEREX.Client.Manage
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.DataBasesName);
-            this.Controls.Add(this.myInputText1);
-            this.Controls.Add(this.Password);
+            this.Controls.Add(this.Number);
+            this.Controls.Add(this.CountingRoomName);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;

@@ -185,8 +185,8 @@ namespace ZENLEREX.Client.Manage.Tests
 		{
 			return form =>
 			{
-				Type(Get(form, "Password"), name);
-				Type(Get(form, "myInputText1"), number);
+				Type(Get(form, "CountingRoomName"), name);
+				Type(Get(form, "Number"), number);
 				Click(form, "OkButton");
 				if (form.Visible) form.Close();
 			};
