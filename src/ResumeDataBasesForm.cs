@@ -587,7 +587,7 @@ namespace ZENLEREX.Client.Manage
 			this.Name = "ResumeDataBasesForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "恢复帐套";
-			this.Load += new EventHandler(this.DataBasesForm_Load);
+			this.Load += new EventHandler(this.ResumeDataBasesForm_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -604,7 +604,7 @@ namespace ZENLEREX.Client.Manage
 		/// <summary>
 		/// 自动设置界面参数
 		/// </summary>
-		private void DataBasesForm_Load(object sender, System.EventArgs e)
+		private void ResumeDataBasesForm_Load(object sender, System.EventArgs e)
 		{
 			System.DateTime now = System.DateTime.Now;
 			string year = now.Year.ToString();
