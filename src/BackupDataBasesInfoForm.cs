@@ -164,13 +164,13 @@ namespace ZENLEREX.Client.Manage
 			
 				// Each row becomes one list item. Its cells are added in the same order as the
 				// column headers, so the indexes used on OK depend on this order.
-				foreach(DataRow drNull in DataBaseInfoTable.Rows)
+				foreach(DataRow dr in DataBaseInfoTable.Rows)
 				{					
-					string  _Code=drNull["Number"].ToString();
-					string  _DataBaseName=drNull["DatabaseName"].ToString();
-					string  _BakName=drNull["BakName"].ToString();
-					string  _BakDate=drNull["BakDate"].ToString();
-					string  _BakPath=drNull["BakPath"].ToString();
+					string  _Code=dr["Number"].ToString();
+					string  _DataBaseName=dr["DatabaseName"].ToString();
+					string  _BakName=dr["BakName"].ToString();
+					string  _BakDate=dr["BakDate"].ToString();
+					string  _BakPath=dr["BakPath"].ToString();
 
 					ListViewItem listItem = new ListViewItem(_Code);
 					listItem.SubItems.Add(_DataBaseName);

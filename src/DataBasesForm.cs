@@ -381,8 +381,8 @@ namespace ZENLEREX.Client.Manage
             Ds.Tables.Remove(dt);
             DataSet DsNew = new AccessDataSet().CreatInDataSet("CreateCountingRoom");
             DsNew.Tables.Add(dt);
-            DataSet DsResul;
-            if (StartApplication.sZENLEREXManageWebService.Execute(DsNew, out DsResul))
+            DataSet DsResult;
+            if (StartApplication.sZENLEREXManageWebService.Execute(DsNew, out DsResult))
             {
                 string messageBoxShowError = "帐套创建成功！";
                 MessageWindow.Show(messageBoxShowError, StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -394,7 +394,7 @@ namespace ZENLEREX.Client.Manage
             {
                 // The failure path expects the result to hold an "Exception" table with at least
                 // one row.
-                string messageBoxShowError = DsResul.Tables["Exception"].Rows[0]["Message"].ToString();
+                string messageBoxShowError = DsResult.Tables["Exception"].Rows[0]["Message"].ToString();
                 MessageWindow.Show(messageBoxShowError, StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -716,7 +716,7 @@ namespace ZENLEREX.Client.Manage
             }
             catch (Exception ex)
             {
-                MessageWindow.Show(ex.Message.ToString(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageWindow.Show(ex.Message, StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 		

@@ -564,9 +564,9 @@ namespace ZENLEREX.Client.Manage
 				string CountingRoomName = this.lvDataBaseInfo.SelectedItems[0].SubItems[1].Text.Trim();
 				string DatabaseName = this.lvDataBaseInfo.SelectedItems[0].SubItems[2].Text.Trim();
 				string AlterInfo = "请确定是否删除 \""+CountingRoomName+"\" 帐套？   ";
-				DialogResult ds = ZENLEREX.Win.Common.MessageWindow.Show(AlterInfo , ZENLEREX.Win.Common.StaticVariable.MessageBoxTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+				DialogResult idialog = ZENLEREX.Win.Common.MessageWindow.Show(AlterInfo , ZENLEREX.Win.Common.StaticVariable.MessageBoxTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 				//
-				if (ds == DialogResult.Cancel) return;
+				if (idialog == DialogResult.Cancel) return;
 				//
 				ZENLEREX.Win.Common.AccessDataSet aws = new ZENLEREX.Win.Common.AccessDataSet();
 				// The request is a data set built for the "DeleteCountingRoom" command, with a
