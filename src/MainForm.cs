@@ -42,7 +42,7 @@ namespace ZENLEREX.Client.Manage
 		private System.Windows.Forms.MenuItem menuItem6;
 		private System.Windows.Forms.MenuItem mExit;
 		private System.Windows.Forms.ListView lvDataBaseInfo;
-		private System.Windows.Forms.ColumnHeader columnYUser;
+		private System.Windows.Forms.ColumnHeader columnYNuse;
 		private System.Windows.Forms.MenuItem mNew;
 		private System.Windows.Forms.MenuItem mDel;
 		private System.Windows.Forms.MenuItem mBak;
@@ -105,7 +105,7 @@ namespace ZENLEREX.Client.Manage
 			this.columnCreateTime = new System.Windows.Forms.ColumnHeader();
 			this.columnBakTime = new System.Windows.Forms.ColumnHeader();
 			this.columnDataServerName = new System.Windows.Forms.ColumnHeader();
-			this.columnYUser = new System.Windows.Forms.ColumnHeader();
+			this.columnYNuse = new System.Windows.Forms.ColumnHeader();
 			this.ImageListLV = new System.Windows.Forms.ImageList(this.components);
 			this.InfoBar = new System.Windows.Forms.StatusBar();
 			this.ConnectStatusBarPanel = new System.Windows.Forms.StatusBarPanel();
@@ -300,7 +300,7 @@ namespace ZENLEREX.Client.Manage
 																							  this.columnCreateTime,
 																							  this.columnBakTime,
 																							  this.columnDataServerName,
-																							  this.columnYUser});
+																							  this.columnYNuse});
 			this.lvDataBaseInfo.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lvDataBaseInfo.FullRowSelect = true;
 			this.lvDataBaseInfo.HideSelection = false;
@@ -343,10 +343,10 @@ namespace ZENLEREX.Client.Manage
 			this.columnDataServerName.Text = "服务器";
 			this.columnDataServerName.Width = 93;
 			// 
-			// columnYUser
+			// columnYNuse
 			// 
-			this.columnYUser.Text = "启用";
-			this.columnYUser.Width = 49;
+			this.columnYNuse.Text = "启用";
+			this.columnYNuse.Width = 49;
 			// 
 			// ImageListLV
 			// 
